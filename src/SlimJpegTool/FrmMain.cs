@@ -119,6 +119,24 @@ namespace SlimJpegTool
                 return;
             }
 
+            // 点击设置后，输出路径不应该能修改
+            if (!"(在原目录同级自动生成输出路径)".Equals(tbOutputPath.Text.Trim()))
+            {
+                // A user-chosen output path must already exist. It is not created here.
+                args.outputPath = tbOutputPath.Text.Trim();
+                // 输出路径的校验
+                if (!Directory.Exists(args.outputPath))
+                {
+                    MessageBox.Show(this, "输出路径不存在", "提示");
+                    args.outputPath = null;
+                    return;
+                }
+            }
+            else
+            {
+                args.outputPath = null;
+            }
+
             foreach (string path in tbPath.Lines)
             {
                 string pathTrim = path.Trim();
@@ -164,23 +182,6 @@ namespace SlimJpegTool
                 return;
             }
 
-            // 点击设置后，输出路径不应该能修改
-            if (!"(在原目录同级自动生成输出路径)".Equals(tbOutputPath.Text.Trim()))
-            {
-                // A user-chosen output path must already exist. It is not created here.
-                args.outputPath = tbOutputPath.Text.Trim();
-                // 输出路径的校验
-                if (!Directory.Exists(args.outputPath))
-                {
-                    MessageBox.Show(this, "输出路径不存在", "提示");
-                    args.outputPath = null;
-                    return;
-                }
-            }
-            else
-            {
-                args.outputPath = null;
-            }
             // 参数准备
             // 最大文件限制
             String curMinFileSize = cbMinFileSize.Text.Trim();

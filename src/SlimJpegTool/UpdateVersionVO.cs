@@ -1,0 +1,8 @@
+namespace SlimJpegTool
+{
+    class UpdateVersionVO
+    {
+        public int versionCode;
+        public string versionName;
+    }
+}
