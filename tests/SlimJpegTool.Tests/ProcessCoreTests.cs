@@ -136,6 +136,7 @@ namespace SlimJpegTool.Tests
             string photos = makeDir("photos");
             string a = makeImage(Path.Combine(photos, "sub", "a.jpg"), ImageFormat.Jpeg);
             makeImage(Path.Combine(photos, "b.png"), ImageFormat.Png);
+            File.WriteAllBytes(Path.Combine(photos, "broken.jpg"), new byte[4096]);
             long oldSize = new FileInfo(a).Length;
             ProcessArgs args = makeArgs(RunMode.NewPathOnlyEncoded, photos);
             args.bKeepModTime = true;
@@ -153,9 +154,10 @@ namespace SlimJpegTool.Tests
             string[] outLog = File.ReadAllLines(Path.Combine(outDirs[0], "out.log"));
             Assert.Equal(2, outLog.Length);
             Assert.Contains(Path.Combine("sub", "a.jpg") + "\t", string.Join("\n", outLog));
-            Assert.Equal(2, core.ProcessCoreStatus.processedCount);
+            Assert.Equal(3, core.ProcessCoreStatus.processedCount);
             Assert.True(core.ProcessCoreStatus.totalCutSizeByte > 0);
-            Assert.Contains("成功 2 个，失败 0 个", report);
+            Assert.Contains("成功 2 个，失败 1 个", report);
+            Assert.Contains("处理失败：" + Path.Combine(photos, "broken.jpg"), readMainLog());
         }
 
         [Fact]
