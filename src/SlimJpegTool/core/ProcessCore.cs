@@ -56,13 +56,14 @@ namespace SlimJpegTool.src.slimJpegTool.core
         {
             needFiles.Clear();
             processCoreStatus.fileStatVO = new ProcessCoreStatus.FileStatVO();
-            foreach (string path in args.paths)
+            foreach (string line in args.paths)
             {
-                if (path.Trim().Length == 0 || !Directory.Exists(path.Trim()))
+                string path = line.Trim();
+                if (path.Length == 0 || !Directory.Exists(path))
                 {
                     continue;
                 }
-                string root = Path.GetFullPath(path.Trim());
+                string root = Path.GetFullPath(path);
                 foreach (string found in Directory.GetFiles(root, "*", SearchOption.AllDirectories))
                 {
                     string file = args.bAutoFixFileExtName ? autoFixFileExtName(found) : found;
@@ -240,9 +241,10 @@ namespace SlimJpegTool.src.slimJpegTool.core
             }
         }
 
+        private static ImageCodecInfo jpegCodec = Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == ImageFormat.Jpeg.Guid);
+
         private static void saveAsJpeg(string file, string jpgFile, int quality)
         {
-            ImageCodecInfo jpegCodec = Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == ImageFormat.Jpeg.Guid);
             EncoderParameters encoderParams = new EncoderParameters(1);
             encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)quality);
             using (FileStream stream = File.OpenRead(file))
