@@ -297,6 +297,8 @@ namespace SlimJpegTool
                 {
                     args.taskThreadNum =  (int) (maxThreadCount * 1.5);
                 }
+                // 处理器少时，2、3 算出来可能是 0 或负数，至少 1 个线程
+                args.taskThreadNum = Math.Max(1, args.taskThreadNum);
             }
             catch (Exception)
             {
@@ -644,7 +646,8 @@ namespace SlimJpegTool
                 if (v.versionCode > ConfigVO.localVersionCode)
                 {
                     MainLogUtil.getLogger().logAndFlush("检测到新版本 " + v.versionName);
-                    DialogResult dr = MessageBox.Show(this, "检测到新版本 " + v.versionName + "，下载安装？", "更新提醒", MessageBoxButtons.OKCancel);
+                    // 在 UI 线程弹出提示，本线程等待结果
+                    DialogResult dr = (DialogResult)this.Invoke(new Func<DialogResult>(() => MessageBox.Show(this, "检测到新版本 " + v.versionName + "，下载安装？", "更新提醒", MessageBoxButtons.OKCancel)));
                     if (DialogResult.OK == dr)
                     {
                         System.Diagnostics.Process.Start("Explorer.exe", ConfigVO.ToolWebHomePage);
@@ -785,7 +788,7 @@ namespace SlimJpegTool
                 DialogResult result = folder.ShowDialog(this);
                 if (result == DialogResult.OK)
                 {
-                    if (MessageBox.Show("是否将[" + fileDlg.FileName + "]应用到["+ folder.SelectedPath + "]？") == DialogResult.OK)
+                    if (MessageBox.Show("是否将[" + fileDlg.FileName + "]应用到["+ folder.SelectedPath + "]？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
                         // 开始解析
                          ExecLog.ExecLogArg execLogArg = new ExecLog.ExecLogArg();

@@ -36,8 +36,8 @@ namespace SlimJpegTool
                 byte[] bytes = new byte[20];
                 filestream.Read(bytes, 0, bytes.Length);
 
-                // Order matters: WEBP shares its leading bytes with other RIFF containers, so only
-                // the first four are compared here.
+                // WEBP shares its leading RIFF bytes with other containers, so the WEBP tag at
+                // offset 8 is compared too.
                 if (isJpeg(bytes))
                 {
                     return Type.JPEG;
@@ -108,6 +108,7 @@ namespace SlimJpegTool
         private static byte[] png = { 0x89, 0x50, 0x4E, 0x47 };
         private static byte[] gif = { 0x47, 0x49, 0x46 };
         private static byte[] webp = { 0x52, 0x49, 0x46, 0x46 };
+        private static byte[] webp_8to11 = { 0x57, 0x45, 0x42, 0x50 };
 
         private static bool isJpeg(byte[] b)
         {
@@ -147,13 +148,13 @@ namespace SlimJpegTool
         }
 
         /// <summary>
-        /// Only the four RIFF bytes are compared, so any RIFF file reports as WEBP.
+        /// RIFF at offset 0 and WEBP at offset 8, so other RIFF files (WAV, AVI) do not match.
         /// </summary>
         private static bool isWebp(byte[] b)
         {
             for (int i = 0; i < webp.Length; i++)
             {
-                if (b[i] != webp[i])
+                if (b[i] != webp[i] || b[i + 8] != webp_8to11[i])
                 {
                     return false;
                 }
