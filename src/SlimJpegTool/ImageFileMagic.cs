@@ -113,7 +113,7 @@ namespace SlimJpegTool
         private static bool isJpeg(byte[] b)
         {
             // Only the first two bytes are checked, so any file starting FF D8 counts as JPEG.
-            if (b[0] == (byte)0xFF && b[1] == (byte)0xD8)
+            if (b[0] == 0xFF && b[1] == 0xD8)
             {
                 return true;
             }
@@ -123,7 +123,6 @@ namespace SlimJpegTool
 
         private static bool isHeic(byte[] b)
         {
-            bool isHeic = true;
             int first = 4;
             for (int i = 0; i < heic_4to11.Length; i++)
             {
@@ -132,7 +131,7 @@ namespace SlimJpegTool
                     return false;
                 }
             }
-            return isHeic;
+            return true;
         }
 
         private static bool isPng(byte[] b)
