@@ -9,12 +9,10 @@ namespace SysFrame.Service
     {
         public static void SetThreadPoolSize()
         {
-            int i = 5;
-            int j = 25;
-            ThreadPool.SetMinThreads(i, i);
+            ThreadPool.SetMinThreads(5, 5);
             // SetMaxThreads fails and changes nothing if the value is below the processor count or
             // below the minimum set just above, so 25 must stay at least 5.
-            ThreadPool.SetMaxThreads(j, j);
+            ThreadPool.SetMaxThreads(25, 25);
         }
 
         /// <summary>
@@ -85,11 +83,11 @@ namespace SysFrame.Service
                 Directory.CreateDirectory("ErrLog");
             }
             // Append mode keeps earlier entries; each entry ends with a dashed separator line.
-            using (StreamWriter dr = new StreamWriter("ErrLog\\ErrLog.txt", true))
+            using (StreamWriter writer = new StreamWriter("ErrLog\\ErrLog.txt", true))
             {
-                dr.WriteLine(str);
-                dr.WriteLine("---------------------------------------------------------");
-                dr.Close();
+                writer.WriteLine(str);
+                writer.WriteLine("---------------------------------------------------------");
+                writer.Close();
             }
         }
     }
