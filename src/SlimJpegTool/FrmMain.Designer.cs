@@ -95,7 +95,7 @@ namespace SlimJpegTool
             this.labTip.Size = new System.Drawing.Size(143, 12);
             this.labTip.TabIndex = 2;
             this.labTip.Text = "待处理的目录(每行一个）";
-            this.labTip.Click += new System.EventHandler(this.label1_Click);
+            this.labTip.Click += new System.EventHandler(this.labTip_Click);
             // 
             // cbQuality
             // 
@@ -331,7 +331,7 @@ namespace SlimJpegTool
             this.labProgressStatus.TabIndex = 26;
             this.labProgressStatus.Text = "燃脂中";
             this.labProgressStatus.Visible = false;
-            this.labProgressStatus.Click += new System.EventHandler(this.labProgressInfo_Click);
+            this.labProgressStatus.Click += new System.EventHandler(this.labProgressStatus_Click);
             // 
             // labProgressInfo
             // 

@@ -47,7 +47,7 @@ namespace SlimJpegTool
             frmMain = this;
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void labTip_Click(object sender, EventArgs e)
         {
         }
 
@@ -562,8 +562,6 @@ namespace SlimJpegTool
             Thread thread = new Thread(() =>
             {
                 this.checkUpdateVersion();
-                return;
-                
             });
             thread.Start();
         }
@@ -677,7 +675,7 @@ namespace SlimJpegTool
             }
         }
 
-        private void labProgressInfo_Click(object sender, EventArgs e)
+        private void labProgressStatus_Click(object sender, EventArgs e)
         {
             
         }
@@ -744,9 +742,7 @@ namespace SlimJpegTool
         }
         private void onFinishReport(object o)
         {
-            FrmMain frm = FrmMain.frmMain;
-            
-            MessageBox.Show(frm, (String) o, "提示");
+            MessageBox.Show(FrmMain.frmMain, (String) o, "提示");
         }
 
         private void btnResize_Click(object sender, EventArgs e)
