@@ -246,7 +246,7 @@ namespace SlimJpegTool.src.slimJpegTool.core
         private static void saveAsJpeg(string file, string jpgFile, int quality)
         {
             EncoderParameters encoderParams = new EncoderParameters(1);
-            encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)quality);
+            encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
             using (FileStream stream = File.OpenRead(file))
             using (Image image = Image.FromStream(stream))
             {
@@ -276,10 +276,9 @@ namespace SlimJpegTool.src.slimJpegTool.core
 
         private void finishWork()
         {
-            int failed = failedCount;
             bool bStopped = processCoreStatus.processedCount < processCoreStatus.totalCount;
             string report = String.Format("{0}！成功 {1} 个，失败 {2} 个，共 {3} 个{4}{5}原来 {6:0.0} MB，减掉 {7:0.0} MB",
-                bStopped ? "已停止" : "减肥成功", processCoreStatus.processedCount - failed, failed, processCoreStatus.totalCount,
+                bStopped ? "已停止" : "减肥成功", processCoreStatus.processedCount - failedCount, failedCount, processCoreStatus.totalCount,
                 bStopped ? "（手动停止，剩下的没有处理）" : "", Environment.NewLine,
                 processCoreStatus.totalOldSizeByte / 1024.0 / 1024, processCoreStatus.totalCutSizeByte / 1024.0 / 1024);
             MainLogUtil.getLogger().logAndFlush(report);
